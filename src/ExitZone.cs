@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ExitZone : MonoBehaviour
+{
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.tag == "Player")
+        {
+        }
+    }
+}
