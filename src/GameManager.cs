@@ -3,16 +3,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using GoogleMobileAds.Api;
 
-
-public enum GameState
-{
-    menu,
-    ingame,
-    gameOver,
-    felicitacion,
-    credits
-}
-
 public class GameManager : MonoBehaviour
 {
 
