@@ -21,7 +21,8 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = AddComponent<Transform>();
+            transform = new Transform { gameObject = this };
+            componentes.Add(transform);
             Engine.escena.Add(this);
         }
 
