@@ -73,22 +73,15 @@ namespace UnityEngine
             destruir.Clear();
             if (escenaPedida != null)
             {
-                Cargar();
+                Load(escenaPedida);
             }
         }
 
         /// <summary>
-        /// Loads the scene at once, as the player does at its start.
+        /// Loads the scene at once: the old one goes, the new one is built and its Awakes run.
         /// </summary>
         public static void Load(string nombre)
         {
-            escenaPedida = nombre;
-            Cargar();
-        }
-
-        static void Cargar()
-        {
-            string nombre = escenaPedida;
             escenaPedida = null;
             escena.Clear();
             destruir.Clear();
@@ -114,7 +107,7 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (MonoBehaviour script in Scripts(escena.ToList()).Where(s => !s.despierto))
+            foreach (MonoBehaviour script in Scripts(escena).Where(s => !s.despierto))
             {
                 script.despierto = true;
                 Enviar(script, "Awake");
@@ -128,7 +121,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Activos()
         {
-            return Scripts(escena.Where(o => o.activeInHierarchy).ToList());
+            return Scripts(escena.Where(o => o.activeInHierarchy));
         }
 
         static void Enviar(string mensaje)
