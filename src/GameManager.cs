@@ -514,55 +514,45 @@ public class GameManager : MonoBehaviour
     {
 
         // Spawns 10 units above the object tagged SueloRojo, which must exist in the scene.
-        Instantiate(playerCuadradoUnColores);
-
         //Establecer posicuin desde que se inicia
         GameObject spawnPoint = GameObject.FindGameObjectWithTag("SueloRojo");
-        playerCuadradoUnColores.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z);
+        Instantiate(playerCuadradoUnColores, new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z), playerCuadradoUnColores.transform.rotation);
 
     }
 
     public void InstanciarCuadradoDosColores()
     {
 
-        Instantiate(playerCuadradoDosColores);
-
         //Establecer posicuin desde que se inicia
         GameObject spawnPoint = GameObject.FindGameObjectWithTag("SueloRojo");
-        playerCuadradoDosColores.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z);
+        Instantiate(playerCuadradoDosColores, new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z), playerCuadradoDosColores.transform.rotation);
 
     }
 
     public void InstanciarCuadradoCuatroColores()
     {
 
-        Instantiate(playerCuadradoCuatroColores);
-
         //Establecer posicuin desde que se inicia
         GameObject spawnPoint = GameObject.FindGameObjectWithTag("SueloRojo");
-        playerCuadradoCuatroColores.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z);
+        Instantiate(playerCuadradoCuatroColores, new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z), playerCuadradoCuatroColores.transform.rotation);
 
     }
 
     public void InstanciarTrianguloUnColores()
     {
 
-        Instantiate(playerTrianguloUnColores);
-
         //Establecer posicuin desde que se inicia
         GameObject spawnPoint = GameObject.FindGameObjectWithTag("SueloRojo");
-        playerTrianguloUnColores.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z);
+        Instantiate(playerTrianguloUnColores, new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z), playerTrianguloUnColores.transform.rotation);
 
     }
 
     public void InstanciarTrianguloDosColores()
     {
 
-        Instantiate(playerTrianguloDosColores);
-
         //Establecer posicuin desde que se inicia
         GameObject spawnPoint = GameObject.FindGameObjectWithTag("SueloRojo");
-        playerTrianguloDosColores.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z);
+        Instantiate(playerTrianguloDosColores, new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z), playerTrianguloDosColores.transform.rotation);
 
     }
 
@@ -570,11 +560,9 @@ public class GameManager : MonoBehaviour
     public void InstanciarTrianguloTresColores()
     {
 
-        Instantiate(playerTrianguloTresColores);
-
         //Establecer posicuin desde que se inicia
         GameObject spawnPoint = GameObject.FindGameObjectWithTag("SueloRojo");
-        playerTrianguloTresColores.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z);
+        Instantiate(playerTrianguloTresColores, new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y + 10, spawnPoint.transform.position.z), playerTrianguloTresColores.transform.rotation);
 
     }
 

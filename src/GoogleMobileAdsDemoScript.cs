@@ -66,6 +66,24 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     }
 
+    // The ad object outlives the scene, so a reloaded scene's new script must be the only one
+    // that handles its events.
+    private void OnDestroy()
+    {
+
+        if (rewardBasedVideo != null)
+        {
+            rewardBasedVideo.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
+            rewardBasedVideo.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdOpening -= this.HandleRewardBasedVideoOpened;
+            rewardBasedVideo.OnAdStarted -= this.HandleRewardBasedVideoStarted;
+            rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+            rewardBasedVideo.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
+        }
+
+    }
+
     // Returns an ad request.
     private AdRequest CreateAdRequest()
 	{

@@ -210,7 +210,7 @@ public class PlayerController : MonoBehaviour
                     this.transform.SetParent(collision.transform);    
                 }
             }
-            else if (collision.gameObject.tag == "SueloRojo" && ((transform.eulerAngles.z >= -10.0f && transform.eulerAngles.z <= 10.0f)  || (transform.eulerAngles.z >= 357.0f && transform.eulerAngles.z <= 362.0f)))
+            else if (collision.gameObject.tag == "SueloRojo" && ((transform.eulerAngles.z >= -10.0f && transform.eulerAngles.z <= 10.0f)  || (transform.eulerAngles.z >= 350.0f && transform.eulerAngles.z <= 362.0f)))
             {//comprueba si el suelo es correcto el angulo para el suelo
                 //porque el suelo si no es animado no tiene el componente  en el GO
                 if (animatorGOAUX != null)

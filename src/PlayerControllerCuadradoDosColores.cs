@@ -174,7 +174,7 @@ public class PlayerControllerCuadradoDosColores : MonoBehaviour
                     this.transform.SetParent(collision.transform);    
                 }
             }
-            else if (collision.gameObject.tag == "SueloRojo" && ((transform.eulerAngles.z >= -10.0f && transform.eulerAngles.z <= 10.0f) || (transform.eulerAngles.z >= 357.0f && transform.eulerAngles.z <= 362.0f)))
+            else if (collision.gameObject.tag == "SueloRojo" && ((transform.eulerAngles.z >= -10.0f && transform.eulerAngles.z <= 10.0f) || (transform.eulerAngles.z >= 350.0f && transform.eulerAngles.z <= 362.0f)))
             {//comprueba si el suelo es correcto el angulo para el suelo
    
                 if (animatorGOAUX != null)

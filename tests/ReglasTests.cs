@@ -14,8 +14,12 @@ public class ReglasTests : Partida
         for (int nivel = 1; nivel <= figuras.Length; nivel++)
         {
             Iniciar("nivelActual=" + nivel);
+            MonoBehaviour[] prefabs = { Juego.playerCuadradoUnColores, Juego.playerCuadradoDosColores, Juego.playerCuadradoCuatroColores, Juego.playerTrianguloUnColores, Juego.playerTrianguloDosColores, Juego.playerTrianguloTresColores };
+            Array.ForEach(prefabs, p => p.transform.position = Vector3.zero);
             Ejecutar("click play");
             Assert.Equal("Player" + figuras[nivel - 1] + "(Clone)", Jugador.name);
+            Assert.StartsWith("(-17.00, 9.", Jugador.transform.position.ToString());
+            Assert.All(prefabs, p => Assert.Equal(Vector3.zero, p.transform.position));
         }
     }
 

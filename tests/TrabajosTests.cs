@@ -1,5 +1,8 @@
 // One test a job of ../shared/JOBS.md, through SampleScene as the example host builds it.
+using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -179,6 +182,13 @@ public class TrabajosTests : Partida
         Assert.StartsWith("state: menu", pantalla);
         Assert.Equal(15, Juego.getVidas());
         Assert.Equal(15, PlayerPrefs.GetInt("vidas", 0));
+
+        StringWriter registro = new StringWriter();
+        Console.SetError(registro);
+        Juego.setVidas(0);
+        Ejecutar("wait 0.02", "click video");
+        Assert.Equal(15, Juego.getVidas());
+        Assert.Single(Regex.Matches(registro.ToString(), "HandleRewardBasedVideoRewarded"));
     }
 
     [Fact]

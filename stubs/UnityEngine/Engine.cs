@@ -78,11 +78,16 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Loads the scene at once: the old one goes, the new one is built and its Awakes run.
+        /// Loads the scene at once: the old one goes, its awake scripts getting OnDestroy, the new
+        /// one is built and its Awakes run.
         /// </summary>
         public static void Load(string nombre)
         {
             escenaPedida = null;
+            foreach (MonoBehaviour script in Scripts(escena).Where(s => s.despierto))
+            {
+                Enviar(script, "OnDestroy");
+            }
             escena.Clear();
             destruir.Clear();
             Physics2D.contactos.Clear();

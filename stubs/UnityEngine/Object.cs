@@ -20,8 +20,19 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object
         {
             GameObject origen = original as GameObject ?? ((Component)(Object)original).gameObject;
+            return Instantiate(original, origen.transform.localPosition, origen.transform.rotation);
+        }
+
+        /// <summary>
+        /// The same, with the copy placed and turned before its Awake runs.
+        /// </summary>
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        {
+            GameObject origen = original as GameObject ?? ((Component)(Object)original).gameObject;
             Dictionary<Object, Object> copias = new Dictionary<Object, Object>();
             GameObject copia = Copiar(origen, null, copias);
+            copia.transform.position = position;
+            copia.transform.rotation = rotation;
             foreach (Object parte in copias.Values)
             {
                 if (parte is Component componente && !(parte is Transform))
